@@ -1,0 +1,52 @@
+using UnityEngine;
+
+/// <summary>
+/// 3-second loop: a jitter, a lean, a second jitter, then a lean back.
+/// </summary>
+public class Girl20 : MonoBehaviour {
+
+	private float animationTime;
+	private Rigidbody2D rotationRigidBody;
+
+	void Start() {
+		GameObject holder = transform.Find("girl20_body").gameObject;
+		rotationRigidBody = holder.GetComponent<Rigidbody2D>();
+		animationTime = 0f;
+	}
+
+	void FixedUpdate() {
+		animationTime = animationTime + Time.fixedDeltaTime;
+		if(animationTime < 0.0f) {
+		} else if (animationTime < 0.100000001490116119385f) {
+			rotationRigidBody.MoveRotation(rotationRigidBody.rotation + 8.0f * Time.fixedDeltaTime);
+		} else if (animationTime < 0.200000002980232238770f) {
+			rotationRigidBody.MoveRotation(rotationRigidBody.rotation - 8.0f * Time.fixedDeltaTime);
+		} else if (animationTime < 0.300000011920928955078f) {
+			rotationRigidBody.MoveRotation(rotationRigidBody.rotation + 8.0f * Time.fixedDeltaTime);
+		} else if (animationTime < 0.400000005960464477539f) {
+			rotationRigidBody.MoveRotation(rotationRigidBody.rotation - 8.0f * Time.fixedDeltaTime);
+		} else if (animationTime < 0.5f) {
+			rotationRigidBody.MoveRotation(rotationRigidBody.rotation + 8.0f * Time.fixedDeltaTime);
+		} else if (animationTime < 1.5f) {
+			// Leans −22 degrees over a second; the second jitter nets −0.8.
+			rotationRigidBody.MoveRotation(rotationRigidBody.rotation - 22.0f * Time.fixedDeltaTime);
+		} else if (animationTime < 1.60000002384185791016f) {
+			rotationRigidBody.MoveRotation(rotationRigidBody.rotation - 8.0f * Time.fixedDeltaTime);
+		} else if (animationTime < 1.70000004768371582031f) {
+			rotationRigidBody.MoveRotation(rotationRigidBody.rotation + 8.0f * Time.fixedDeltaTime);
+		} else if (animationTime < 1.79999995231628417969f) {
+			rotationRigidBody.MoveRotation(rotationRigidBody.rotation - 8.0f * Time.fixedDeltaTime);
+		} else if (animationTime < 1.89999997615814208984f) {
+			rotationRigidBody.MoveRotation(rotationRigidBody.rotation + 8.0f * Time.fixedDeltaTime);
+		} else if (animationTime < 2) {
+			rotationRigidBody.MoveRotation(rotationRigidBody.rotation - 8.0f * Time.fixedDeltaTime);
+		} else if (animationTime < 3.0f) {
+			// +22.27 for one second offsets the −22 lean plus the jitter residue, close to a full
+			// return.
+			rotationRigidBody.MoveRotation(rotationRigidBody.rotation + 22.27f * Time.fixedDeltaTime);
+		} else {
+			animationTime = 0f;
+		}
+	}
+
+}

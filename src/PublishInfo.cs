@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PublishInfo : MonoBehaviour {
+
+	public static bool publish = false;
+
+}
