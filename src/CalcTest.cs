@@ -1,5 +1,5 @@
 using UnityEngine;
-using Util;
+using static Util;
 
 /// <summary>
 /// Logs the result of NameHandler.CalcString(5) once at start.

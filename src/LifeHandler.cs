@@ -44,6 +44,7 @@ public class LifeHandler : MonoBehaviour
         // Half the visible width in world units for an orthographic camera. For example, size 5
         // and aspect 1.6 give 8.
         halfCameraWidth = playCam.orthographicSize * playCam.aspect;
+        HandleExtraLifeImage();
     }
 
     public void FixedUpdate()

@@ -31,6 +31,7 @@ public class SurfaceVelocity : MonoBehaviour {
 	}
 
 	public void OnCollisionStay2D(Collision2D coll)  {
+		coll.gameObject.GetComponent<Rigidbody2D>().velocity += getVelocity();
 	}
 	
 	private float getAngle()
