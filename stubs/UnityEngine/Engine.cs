@@ -80,15 +80,19 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// A clean start: no objects, prefabs or kept ones included, no preferences, time at 0 and
-		/// running, no input.
+		/// A clean start: no scene, no objects (prefabs and kept ones included), no preferences, time
+		/// at 0 and running, no input.
 		/// </summary>
 		public static void Reset() {
 			foreach (GameObject go in GameObject.all.ToList()) {
+				if (go.live && go.transform.parent == null) {
+					Object.Destroy(go);
+				}
 				go.destroyed = true;
 			}
 			GameObject.all.Clear();
 			coroutines.Clear();
+			Application.loadedLevelName = null;
 			PlayerPrefs.DeleteAll();
 			Time.time = 0;
 			Time.timeScale = 1;

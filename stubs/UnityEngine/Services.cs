@@ -85,7 +85,7 @@ namespace UnityEngine {
 	}
 
 	public class Application {
-		public static string loadedLevelName { get; private set; }
+		public static string loadedLevelName { get; internal set; }
 
 		/// <summary>
 		/// Scenes are not written here: loading one records its name and clears the running scene

@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Soomla.Store;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The engine stand-in and the game's statics are global: each test starts from a clean scene, a
+/// new device and a store initialised as the splash does.
+/// </summary>
+public abstract class GameTest {
+	protected readonly StringWriter log = new StringWriter();
+
+	protected GameTest() {
+		Engine.Reset();
+		SetStatic(typeof(AwardExtraLifeHandler), "initialized", false);
+		SetStatic(typeof(LevelFinishHandler), "scoreTransfer", 0);
+		SetStatic(typeof(LevelFinishHandler), "levelTransfer", 0);
+		PublishInfo.publish = false;
+		BillingService.AnswerPaid(false);
+		typeof(SoomlaStore).GetProperty("Initialized").SetValue(null, false);
+		StoreHandler.InitStore();
+		Console.SetOut(log);
+	}
+
+	static void SetStatic(Type type, string field, object value) {
+		type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+	}
+
+	protected static GameObject[] Spawned(string name) {
+		return GameObject.FindGameObjectsWithTag("Untagged").Where(go => go.name == name && go.transform.parent == null).ToArray();
+	}
+
+	protected static void Touch(Vector2 screenPosition, TouchPhase phase = TouchPhase.Began) {
+		Input.touches = new UnityEngine.Touch[] { new UnityEngine.Touch { phase = phase, position = screenPosition } };
+	}
+
+	protected static string Text(GameObject go) {
+		return go.GetComponent<UnityEngine.UI.Text>().text;
+	}
+}
