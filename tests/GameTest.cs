@@ -31,8 +31,28 @@ public abstract class GameTest {
 		type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
 	}
 
+	protected static GameObject Head(GameObject kid) {
+		return kid.GetComponentsInChildren<Transform>().First(t => t.gameObject.tag == "Head").gameObject;
+	}
+
+	/// <summary>
+	/// A level with one kid, whose Figgo hovers where it is until the test moves it.
+	/// </summary>
+	protected static GameObject HoveringLevel() {
+		GameObject engine = Scenes.Level(1, Scenes.Kid<Boy01>("boy01_head"));
+		GameObject.FindGameObjectWithTag("Figgo").GetComponent<Rigidbody2D>().gravityScale = 0;
+		return engine;
+	}
+
 	protected static GameObject[] Spawned(string name) {
 		return GameObject.FindGameObjectsWithTag("Untagged").Where(go => go.name == name && go.transform.parent == null).ToArray();
+	}
+
+	protected static Vector2 ScreenPoint(Vector3 world) {
+		Camera camera = Camera.main;
+		float pixelsPerUnit = Screen.height / (camera.orthographicSize * 2);
+		return new Vector2((world.x - camera.transform.position.x) * pixelsPerUnit + Screen.width / 2f,
+			(world.y - camera.transform.position.y) * pixelsPerUnit + Screen.height / 2f);
 	}
 
 	protected static void Touch(Vector2 screenPosition, TouchPhase phase = TouchPhase.Began) {

@@ -4,10 +4,6 @@ using Xunit;
 
 public class PlayTests : GameTest {
 
-	static GameObject Head(GameObject kid) {
-		return kid.GetComponentsInChildren<Transform>().First(t => t.gameObject.tag == "Head").gameObject;
-	}
-
 	[Fact]
 	public void LevelScrollsSpawnsKidsByTheirSpacingAndCountsBabiesFromHeadContacts() {
 		GameObject wide = Scenes.Kid<Girl02>("girl02_head");
