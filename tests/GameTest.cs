@@ -27,7 +27,7 @@ public abstract class GameTest {
 		Console.SetOut(log);
 	}
 
-	static void SetStatic(Type type, string field, object value) {
+	protected static void SetStatic(Type type, string field, object value) {
 		type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
 	}
 
@@ -42,6 +42,18 @@ public abstract class GameTest {
 		GameObject engine = Scenes.Level(1, Scenes.Kid<Boy01>("boy01_head"));
 		GameObject.FindGameObjectWithTag("Figgo").GetComponent<Rigidbody2D>().gravityScale = 0;
 		return engine;
+	}
+
+	/// <summary>
+	/// The main menu, with the music object the splash keeps.
+	/// </summary>
+	protected static GameObject Menu() {
+		GameObject music = Scenes.Make("Music");
+		music.tag = "MusicPlayer";
+		music.AddComponent<AudioSource>();
+		GameObject menu = Scenes.MainMenu();
+		Engine.Step();
+		return menu;
 	}
 
 	protected static GameObject[] Spawned(string name) {
