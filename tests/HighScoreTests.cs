@@ -116,8 +116,9 @@ public class HighScoreTests : GameTest {
 		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();
 		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
-		Process server = Process.Start(new ProcessStartInfo("dotnet", "run --no-build --project \"" + Path.Combine(Root(), "stubs", "HighScoreServer")
-			+ "\" -- --urls http://127.0.0.1:" + port) { RedirectStandardOutput = true });
+		string configuration = Path.GetFileName(Path.GetDirectoryName(Path.GetDirectoryName(AppContext.BaseDirectory)));
+		string serverDll = Path.Combine(Root(), "stubs", "HighScoreServer", "bin", configuration, "net10.0", "HighScoreServer.dll");
+		Process server = Process.Start(new ProcessStartInfo("dotnet", "\"" + serverDll + "\" --urls http://127.0.0.1:" + port) { RedirectStandardOutput = true });
 		try {
 			for (int wait = 0; wait < 300; wait++) {
 				try {
