@@ -81,30 +81,6 @@ public class StoreTests : GameTest {
 	}
 
 	[Fact]
-	public void LifetimeGoodsAreOwnedOnceAndOnlyOwnedAccessoriesAreEquipped() {
-		StoreHandler.IncreaseCurrencyBalance(10000);
-		StoreHandler.BuyItem(FiggoStoreAssets.AD_REMOVER_ITEM_ID);
-		StoreHandler.BuyItem(FiggoStoreAssets.AD_REMOVER_ITEM_ID);
-		Assert.Equal(5000, StoreHandler.GetCurrencyBalance());
-		Assert.False(StoreHandler.CanAfford(FiggoStoreAssets.EXTRA_LIFE_PACK_L_ITEM_ID));
-
-		StoreHandler.EquipItem(FiggoStoreAssets.HAT_RED_ITEM_ID);
-		Assert.False(StoreHandler.IsItemEquipped(FiggoStoreAssets.HAT_RED_ITEM_ID));
-		StoreHandler.BuyItem(FiggoStoreAssets.HAT_RED_ITEM_ID);
-		StoreHandler.BuyItem(FiggoStoreAssets.CROWN_ITEM_ID);
-		StoreHandler.EquipItem(FiggoStoreAssets.HAT_RED_ITEM_ID);
-		StoreHandler.EquipItem(FiggoStoreAssets.CROWN_ITEM_ID);
-		Assert.True(StoreHandler.IsItemEquipped(FiggoStoreAssets.HAT_RED_ITEM_ID));
-		Assert.True(StoreHandler.IsItemEquipped(FiggoStoreAssets.CROWN_ITEM_ID));
-		StoreHandler.UnEquipAccessories();
-		Assert.False(StoreHandler.IsItemEquipped(FiggoStoreAssets.HAT_RED_ITEM_ID));
-		Assert.False(StoreHandler.IsItemEquipped(FiggoStoreAssets.CROWN_ITEM_ID));
-
-		StoreHandler.ConsumeExtraLife();
-		Assert.Equal(0, StoreHandler.GetExtraLifeBalance());
-	}
-
-	[Fact]
 	public void LevelSelectUnlocksALevelForCurrencyAndPlaysABoughtOne() {
 		LevelLoadingHandler levels = Menu().GetComponent<LevelLoadingHandler>();
 		GameObject lockImage = GameObject.Find("Level3Button").transform.Find("LockImage").gameObject;

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: the built-in components the game's scripts use. No renderer and
 // no collision detection: bounds follow the transforms, and contacts are delivered by the host
 // (Engine.Contact).
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine {
@@ -41,12 +40,11 @@ namespace UnityEngine {
 	}
 
 	public class Collider2D : Behaviour {
-		public Vector2 offset;
 		public Vector2 size = Vector2.one;
 		public PhysicsMaterial2D sharedMaterial;
 
 		public Bounds bounds {
-			get { return new Bounds(transform.position + (Vector3)offset, size); }
+			get { return new Bounds(transform.position, size); }
 		}
 	}
 
@@ -174,13 +172,10 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// Keeps its parameters; no animation clips play here.
+	/// No animation clips play here, so their parameters drive nothing.
 	/// </summary>
 	public class Animator : Behaviour {
-		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-
 		public void SetBool(string name, bool value) {
-			bools[name] = value;
 		}
 	}
 
