@@ -17,11 +17,11 @@ public static class DataStore {
 	}
 
 	public static bool ReadBool(string key) {
-		return PlayerPrefs.GetInt(key, 0) == 1;
+		return ReadInt(key) == 1;
 	}
 
 	public static void WriteBool(string key, bool value) {
-		PlayerPrefs.SetInt(key, value ? 1 : 0);
+		WriteInt(key, value ? 1 : 0);
 	}
 
 	/// <summary>
