@@ -143,6 +143,8 @@ public static class Scenes {
 		controller.startPush = new Vector2(2, 0);
 		controller.fixedCamera = camera;
 		controller.pushForce = 5;
+		controller.babyPrefab = Engine.Prefab("Baby");
+		controller.babyPrefab.tag = "Baby";
 		return figgo;
 	}
 

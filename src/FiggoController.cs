@@ -11,6 +11,7 @@ public class FiggoController : MonoBehaviour {
 	public float pushForce;
 	public float forceMultiplier = 1f;
 	public bool useWings;
+	public GameObject babyPrefab;
 
 	private Rigidbody2D figgoRigidbody;
 
@@ -41,6 +42,7 @@ public class FiggoController : MonoBehaviour {
 	void OnCollisionEnter2D (Collision2D other) {
 		if (other.gameObject.tag.Equals ("Head")) {
 			Vector2 babyPosition = transform.position;
+			Instantiate (babyPrefab, babyPosition, Quaternion.identity);
 			GameObject.Find ("GameEngine").SendMessage ("BabyCreated", babyPosition);
 		}
 	}

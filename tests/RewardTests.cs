@@ -10,8 +10,11 @@ public class RewardTests : GameTest {
 		Engine.Step();
 		GameObject figgo = GameObject.FindGameObjectWithTag("Figgo");
 		GameObject head = Head(Spawned("Boy01")[0]);
-		for (int baby = 0; baby < 29; baby++) {
+		for (int baby = 1; baby < 30; baby++) {
 			Engine.Contact("OnCollisionEnter2D", figgo, head);
+			GameObject[] babies = GameObject.FindGameObjectsWithTag("Baby");
+			Assert.Equal(baby, babies.Length);
+			Assert.All(babies, b => Assert.Equal(figgo.transform.position.ToString(), b.transform.position.ToString()));
 		}
 		RewardHandler rewards = engine.GetComponent<RewardHandler>();
 		Assert.Equal("1", Text(rewards.remainingText));
@@ -22,6 +25,7 @@ public class RewardTests : GameTest {
 		Vector3 reward = Spawned("WingsReward").Single().transform.position;
 		Assert.Equal(expected.x, reward.x, 3);
 		Assert.Equal(expected.y, reward.y, 3);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("Baby"));
 		Assert.Equal("40", Text(rewards.remainingText));
 		Assert.False(rewards.rewardPanel.activeSelf);
 		Assert.Equal("30", Text(engine.GetComponent<ScoreHandler>().scoreText));
