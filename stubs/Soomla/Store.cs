@@ -54,7 +54,7 @@ namespace Soomla.Store {
 		}
 
 		public int Balance {
-			get { return KeyValueStorage.GetValue("balance." + ItemId); }
+			get { return StoreInventory.GetItemBalance(ItemId); }
 		}
 
 		internal virtual void Give(int amount) {
