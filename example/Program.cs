@@ -5,8 +5,8 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-// As two earlier launches of the game left the device's preferences.
-PlayerPrefs.SetInt("PLAY_COUNT", 20);
+// As 29 earlier launches of the game left the device's preferences.
+PlayerPrefs.SetInt("PLAY_COUNT", 29);
 
 Scenes.Splash();
 Play(() => Application.loadedLevelName == "MainMenu", 0);

@@ -14,7 +14,7 @@ public class AwardExtraLifeHandler : MonoBehaviour {
 
             int playCount = DataStore.ReadInt(PLAY_COUNT);
             if(playCount < 30) {
-                DataStore.WriteInt(PLAY_COUNT, playCount + 10);
+                DataStore.WriteInt(PLAY_COUNT, playCount + 1);
                 int latestCount = DataStore.ReadInt(PLAY_COUNT);
                 if (latestCount == 30 && DataStore.ReadBool(EXTRA_LIVES_AWARDED) == false) {
                     DataStore.WriteInt(PLAY_COUNT, playCount + 123);

@@ -97,7 +97,7 @@ public class HighScore : MonoBehaviour
 	}
 
 	private static string BuildTimeStamp() {
-		return DateTime.Now.ToString ("yyyy-MM-dd hh:mm:ss");
+		return DateTime.Now.ToString ("yyyy-MM-dd HH:mm:ss");
 	}
 
 	// Create MD5

@@ -164,6 +164,11 @@ public class LifeHandler : MonoBehaviour
                 lfh.FinishLevel();
             }
         }
+        // with no head left at all the loop above never runs, so the same rule applies here
+        if (heads.Length == 0 && cameraPos.x >= lastKidPosX)
+        {
+            GetComponent<LevelFinishHandler>().FinishLevel();
+        }
         
         if (!float.IsNaN(bestPos))
         {

@@ -124,6 +124,21 @@ public class LifeTests : GameTest {
 	}
 
 	[Fact]
+	public void RetryWithNoHeadLeftPastTheLastKidFinishesTheLevel() {
+		StoreHandler.GiveExtraLife(1);
+		GameObject engine = HoveringLevel();
+		Engine.Step(700);
+		foreach (GameObject head in GameObject.FindGameObjectsWithTag("Head")) {
+			Object.Destroy(head);
+		}
+		Figgo().transform.position = new Vector3(0, -20, 0);
+		Engine.Step();
+		engine.GetComponent<LifeHandler>().UseExtraLife();
+		Engine.Step(30);
+		Assert.Equal("LevelFinished", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void FinishingTheLastLevelClapsInsteadOfLoadingOne() {
 		GameObject engine = HoveringLevel();
 		engine.GetComponent<LevelFinishHandler>().level = 6;

@@ -106,12 +106,12 @@ public class StoreTests : GameTest {
 
 	[Fact]
 	public void PlayCountAwardGrantsTenExtraLivesOnceWhenItReachesThirty() {
-		for (int launch = 1; launch <= 4; launch++) {
+		for (int launch = 1; launch <= 31; launch++) {
 			SetStatic(typeof(AwardExtraLifeHandler), "initialized", false);
 			Application.LoadLevel("MainMenu");
 			GameObject window = Menu().GetComponent<AwardExtraLifeHandler>().extraLifeAwardWindow;
-			Assert.Equal(launch >= 3 ? 10 : 0, StoreHandler.GetExtraLifeBalance());
-			Assert.Equal(launch == 3, window.activeSelf);
+			Assert.Equal(launch >= 30 ? 10 : 0, StoreHandler.GetExtraLifeBalance());
+			Assert.Equal(launch == 30, window.activeSelf);
 		}
 	}
 }
