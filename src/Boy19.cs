@@ -18,9 +18,9 @@ public class Boy19 : MonoBehaviour {
 		animationTime = animationTime + Time.fixedDeltaTime;
 		// Phase bounds are in seconds of accumulated fixed time; each phase lasts about a sixth of
 		// a second after the first pause.
-		if (animationTime < 0.666666666666666657415f) {
+		if (animationTime < 0.6666667f) {
 			positionRigidBody.velocity = Vector3.zero;
-		} else if (animationTime < 0.833333333333333370337f) {
+		} else if (animationTime < 0.8333333f) {
 			// Net x over both rightward steps is 3.375/6 + 2.625/6 = 1.0, matched by the two
 			// leftward steps, so the body returns horizontally.
 			Vector2 position = new Vector2(positionRigidBody.position.x + 3.375f * Time.fixedDeltaTime, positionRigidBody.position.y - 0.675f * Time.fixedDeltaTime);
@@ -28,9 +28,9 @@ public class Boy19 : MonoBehaviour {
 		} else if (animationTime < 1.0f) {
 			Vector2 position = new Vector2(positionRigidBody.position.x + 2.625f * Time.fixedDeltaTime, positionRigidBody.position.y + 0.6f * Time.fixedDeltaTime);
 			positionRigidBody.MovePosition(position);
-		} else if (animationTime < 1.66666666666666674068f) {
+		} else if (animationTime < 1.6666666f) {
 			positionRigidBody.velocity = Vector3.zero;
-		} else if (animationTime < 1.83333333333333348136f) {
+		} else if (animationTime < 1.8333334f) {
 			Vector2 position = new Vector2(positionRigidBody.position.x - 2.625f * Time.fixedDeltaTime, positionRigidBody.position.y - 0.675f * Time.fixedDeltaTime);
 			positionRigidBody.MovePosition(position);
 		} else if (animationTime < 2.0f) {

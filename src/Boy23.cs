@@ -19,10 +19,10 @@ public class Boy23 : MonoBehaviour {
 		// animationTime starts at zero and only grows, so this branch is never taken.
 		if(animationTime < 0.0f) {
 			positionRigidBody.velocity = Vector3.zero;
-		} else if (animationTime < 0.166666666666666657415f) {
+		} else if (animationTime < 0.16666667f) {
 			Vector2 position = new Vector2(positionRigidBody.position.x, positionRigidBody.position.y - 0.6f * Time.fixedDeltaTime);
 			positionRigidBody.MovePosition(position);
-		} else if (animationTime < 0.333333333333333314829f) {
+		} else if (animationTime < 0.33333334f) {
 			Vector2 position = new Vector2(positionRigidBody.position.x, positionRigidBody.position.y + 0.6f * Time.fixedDeltaTime);
 			positionRigidBody.MovePosition(position);
 		} else {

@@ -24,7 +24,7 @@ public class Boy24 : MonoBehaviour {
 		} else if (animationTime < 1.5f) {
 			// Zeroing velocity here keeps physics from carrying the head during the hold.
 			positionRigidBody.velocity = Vector3.zero;
-		} else if (animationTime < 1.66666666666666674068f) {
+		} else if (animationTime < 1.6666666f) {
 			Vector2 position = new Vector2(positionRigidBody.position.x, positionRigidBody.position.y + 3.96f * Time.fixedDeltaTime);
 			positionRigidBody.MovePosition(position);
 		} else {

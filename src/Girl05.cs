@@ -22,8 +22,8 @@ public class Girl05 : MonoBehaviour {
 		} else if (animationTime < 0.5f) {
 			Vector2 position = new Vector2(positionRigidBody.position.x, positionRigidBody.position.y + 0.2f * Time.fixedDeltaTime);
 			positionRigidBody.MovePosition(position);
-		} else if (animationTime < 0.666666666666666657415f) {
-			Vector2 position = new Vector2(positionRigidBody.position.x, positionRigidBody.position.y - 0.534999999999999975131f * Time.fixedDeltaTime);
+		} else if (animationTime < 0.6666667f) {
+			Vector2 position = new Vector2(positionRigidBody.position.x, positionRigidBody.position.y - 0.535f * Time.fixedDeltaTime);
 			positionRigidBody.MovePosition(position);
 		} else {
 			animationTime = 0f;

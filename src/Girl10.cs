@@ -17,10 +17,10 @@ public class Girl10 : MonoBehaviour {
 
 	void FixedUpdate() {
 		animationTime = animationTime + Time.fixedDeltaTime;
-		if (animationTime < 0.166666666666666657415f) {
+		if (animationTime < 0.16666667f) {
 		} else if (animationTime < 4.0f) {
 			// The rate is chosen so (4 − 1/6) × 2.087 ≈ 8 degrees, matching the return phase.
-			rigidBody.MoveRotation(rigidBody.rotation - 2.08695652173912991564f * Time.fixedDeltaTime);
+			rigidBody.MoveRotation(rigidBody.rotation - 2.0869565f * Time.fixedDeltaTime);
 		} else if (animationTime < 5) {
 			rigidBody.MoveRotation(rigidBody.rotation + 8.0f * Time.fixedDeltaTime);
 		} else {

@@ -22,9 +22,9 @@ public class Girl16 : MonoBehaviour {
 		if (animationTime < 0.0f) {			
 		} else if (animationTime < 2) {
 			// 12.667 degrees per second for 2 seconds swings the arm about 25.3 degrees.
-			armRigidBody.MoveRotation(armRigidBody.rotation - 12.6666262153924310973f * Time.fixedDeltaTime);			
+			armRigidBody.MoveRotation(armRigidBody.rotation - 12.666626f * Time.fixedDeltaTime);			
 		} else if (animationTime < 4) {
-			armRigidBody.MoveRotation(armRigidBody.rotation + 12.6666262153924310973f * Time.fixedDeltaTime);			
+			armRigidBody.MoveRotation(armRigidBody.rotation + 12.666626f * Time.fixedDeltaTime);			
 		} else {
 			// The reset must happen before the balloon block so both parts see the same restarted
 			// time in this step.
@@ -35,10 +35,10 @@ public class Girl16 : MonoBehaviour {
 			balloonRigidBody.velocity = Vector3.zero;
 		} else if (animationTime < 2.0f) {
 			// Balloon moves 0.38 right and 0.64 down over 2 seconds, then reverses exactly.
-			Vector2 position = new Vector2(balloonRigidBody.position.x + 0.189999944720026977193f * Time.fixedDeltaTime, balloonRigidBody.position.y - 0.319999999999999950739f * Time.fixedDeltaTime);
+			Vector2 position = new Vector2(balloonRigidBody.position.x + 0.18999994f * Time.fixedDeltaTime, balloonRigidBody.position.y - 0.32f * Time.fixedDeltaTime);
 			balloonRigidBody.MovePosition(position);
 		} else if(animationTime < 4) {
-			Vector2 position = new Vector2(balloonRigidBody.position.x - 0.189999944720026977193f * Time.fixedDeltaTime, balloonRigidBody.position.y + 0.319999999999999950739f * Time.fixedDeltaTime);
+			Vector2 position = new Vector2(balloonRigidBody.position.x - 0.18999994f * Time.fixedDeltaTime, balloonRigidBody.position.y + 0.32f * Time.fixedDeltaTime);
 			balloonRigidBody.MovePosition(position);
 		} else {
 			animationTime = 0f;

@@ -25,7 +25,7 @@ public class Girl18 : MonoBehaviour {
 		} else if (animationTime < 1.5f) {
 			// Up 0.37 × 0.25 versus down 0.4 × 0.25, so each hop ends slightly lower; the leftward
 			// pair uses 0.368 up.
-			Vector2 position = new Vector2(positionRigidBody.position.x + 2.74f * Time.fixedDeltaTime, positionRigidBody.position.y + 0.370000004768371582031f * Time.fixedDeltaTime);
+			Vector2 position = new Vector2(positionRigidBody.position.x + 2.74f * Time.fixedDeltaTime, positionRigidBody.position.y + 0.37f * Time.fixedDeltaTime);
 			positionRigidBody.MovePosition(position);
 		} else if (animationTime < 2.5f) {
 			positionRigidBody.velocity = Vector3.zero;

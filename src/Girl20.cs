@@ -17,26 +17,26 @@ public class Girl20 : MonoBehaviour {
 	void FixedUpdate() {
 		animationTime = animationTime + Time.fixedDeltaTime;
 		if(animationTime < 0.0f) {
-		} else if (animationTime < 0.100000001490116119385f) {
+		} else if (animationTime < 0.1f) {
 			rotationRigidBody.MoveRotation(rotationRigidBody.rotation + 8.0f * Time.fixedDeltaTime);
-		} else if (animationTime < 0.200000002980232238770f) {
+		} else if (animationTime < 0.2f) {
 			rotationRigidBody.MoveRotation(rotationRigidBody.rotation - 8.0f * Time.fixedDeltaTime);
-		} else if (animationTime < 0.300000011920928955078f) {
+		} else if (animationTime < 0.3f) {
 			rotationRigidBody.MoveRotation(rotationRigidBody.rotation + 8.0f * Time.fixedDeltaTime);
-		} else if (animationTime < 0.400000005960464477539f) {
+		} else if (animationTime < 0.4f) {
 			rotationRigidBody.MoveRotation(rotationRigidBody.rotation - 8.0f * Time.fixedDeltaTime);
 		} else if (animationTime < 0.5f) {
 			rotationRigidBody.MoveRotation(rotationRigidBody.rotation + 8.0f * Time.fixedDeltaTime);
 		} else if (animationTime < 1.5f) {
 			// Leans −22 degrees over a second; the second jitter nets −0.8.
 			rotationRigidBody.MoveRotation(rotationRigidBody.rotation - 22.0f * Time.fixedDeltaTime);
-		} else if (animationTime < 1.60000002384185791016f) {
+		} else if (animationTime < 1.6f) {
 			rotationRigidBody.MoveRotation(rotationRigidBody.rotation - 8.0f * Time.fixedDeltaTime);
-		} else if (animationTime < 1.70000004768371582031f) {
+		} else if (animationTime < 1.7f) {
 			rotationRigidBody.MoveRotation(rotationRigidBody.rotation + 8.0f * Time.fixedDeltaTime);
-		} else if (animationTime < 1.79999995231628417969f) {
+		} else if (animationTime < 1.8f) {
 			rotationRigidBody.MoveRotation(rotationRigidBody.rotation - 8.0f * Time.fixedDeltaTime);
-		} else if (animationTime < 1.89999997615814208984f) {
+		} else if (animationTime < 1.9f) {
 			rotationRigidBody.MoveRotation(rotationRigidBody.rotation + 8.0f * Time.fixedDeltaTime);
 		} else if (animationTime < 2) {
 			rotationRigidBody.MoveRotation(rotationRigidBody.rotation - 8.0f * Time.fixedDeltaTime);

@@ -18,11 +18,11 @@ public class Girl23 : MonoBehaviour {
 		animationTime = animationTime + Time.fixedDeltaTime;
 		if (animationTime < 0.0f) {
 			positionRigidbody.velocity = Vector3.zero;
-		} else if (animationTime < 0.670000016689300537109f) {
+		} else if (animationTime < 0.67f) {
 			Vector2 position = new Vector2(positionRigidbody.position.x, positionRigidbody.position.y + 0.4632f * Time.fixedDeltaTime);
 			positionRigidbody.MovePosition(position);
 		} else if (animationTime < 1) {
-			Vector2 position = new Vector2(positionRigidbody.position.x, positionRigidbody.position.y - 0.899999976158142089844f * Time.fixedDeltaTime);
+			Vector2 position = new Vector2(positionRigidbody.position.x, positionRigidbody.position.y - 0.9f * Time.fixedDeltaTime);
 			positionRigidbody.MovePosition(position);
 		} else {
 			animationTime = 0f;

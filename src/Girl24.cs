@@ -23,10 +23,10 @@ public class Girl24 : MonoBehaviour {
 			positionRigidbody.velocity = Vector3.zero;
 		} else if (animationTime < 0.6666667f) {
 			// Each third of a second moves 0.5 in x and dips then rises 0.05 in y.
-			Vector2 position = new Vector2(positionRigidbody.position.x + 1.5f * Time.fixedDeltaTime, positionRigidbody.position.y - 0.15000000074505804249f * Time.fixedDeltaTime);
+			Vector2 position = new Vector2(positionRigidbody.position.x + 1.5f * Time.fixedDeltaTime, positionRigidbody.position.y - 0.15f * Time.fixedDeltaTime);
 			positionRigidbody.MovePosition(position);
 		} else if (animationTime < 1.0f) {
-			Vector2 position = new Vector2(positionRigidbody.position.x + 1.5f * Time.fixedDeltaTime, positionRigidbody.position.y + 0.149999999254941950335f * Time.fixedDeltaTime);
+			Vector2 position = new Vector2(positionRigidbody.position.x + 1.5f * Time.fixedDeltaTime, positionRigidbody.position.y + 0.15f * Time.fixedDeltaTime);
 			positionRigidbody.MovePosition(position);
 		} else if (animationTime < 1.3333334f) {
 			positionRigidbody.velocity = Vector3.zero;
