@@ -75,8 +75,8 @@ public class HighScore : MonoBehaviour
 		string timeStamp = BuildTimeStamp();
 		highscore.Add (new Tuple<string>(nameToStore, scoreToStore, scoreHash, null, timeStamp));
 		highscore.Sort (new HighScoreComparer ());
-		while (highscore.Count > 7) {
-			highscore.RemoveAt(7);
+		while (highscore.Count > MAX_NUM_HIGHSCORES) {
+			highscore.RemoveAt(MAX_NUM_HIGHSCORES);
 		}
 		DataStore.WriteTupleList (HIGHSCORE, highscore);
 	}
