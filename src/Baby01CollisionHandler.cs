@@ -8,12 +8,11 @@ public class Baby01CollisionHandler : MonoBehaviour
 		// way.
 		if(other.gameObject.tag.Equals("Figgo")){
 			// Better than contain, since contain would also trigger for "Figgo_tissue"
-			Transform rot = transform.parent; 
-			GameObject Holder = rot.gameObject;
-			Animator animator = Holder.GetComponent<Animator>();
+			GameObject holder = transform.parent.gameObject;
+			Animator animator = holder.GetComponent<Animator>();
 			animator.SetBool("StartPlaying", true);
 
-			Baby01 baby = Holder.GetComponent<Baby01>();
+			Baby01 baby = holder.GetComponent<Baby01>();
 			baby.startMovement = true;
 
 		}

@@ -9,8 +9,8 @@ public class Baby03 : MonoBehaviour
     void Start()
     {
 		// Rotates the "baby03_head" child; if it is missing, Find returns null and this throws.
-		GameObject baby01Holder = transform.Find("baby03_head").gameObject;
-		rotationRigidBody = baby01Holder.GetComponent<Rigidbody2D>();
+		GameObject head = transform.Find("baby03_head").gameObject;
+		rotationRigidBody = head.GetComponent<Rigidbody2D>();
         animationTime = 0f;
     }
 

@@ -10,8 +10,8 @@ public class Boy10 : MonoBehaviour {
 	
 	void Start () {
 		// hole body
-		GameObject parent = transform.Find("boy10 holder").gameObject;
-		positionRigidBody = parent.GetComponent<Rigidbody2D> ();
+		GameObject holder = transform.Find("boy10 holder").gameObject;
+		positionRigidBody = holder.GetComponent<Rigidbody2D> ();
 		
 		
 		animationTime = 0f;

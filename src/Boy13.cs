@@ -11,8 +11,8 @@ public class Boy13 : MonoBehaviour {
 	void Start () {
 		
 
-		GameObject parent = transform.Find("boy13").gameObject;
-		positionRigidBody = parent.GetComponent<Rigidbody2D> ();
+		GameObject holder = transform.Find("boy13").gameObject;
+		positionRigidBody = holder.GetComponent<Rigidbody2D> ();
 		
 		
 		animationTime = 0f;

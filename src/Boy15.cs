@@ -12,8 +12,8 @@ public class Boy15 : MonoBehaviour {
 	void Start () {
 		
 		
-		GameObject parent = transform.Find("boy15").gameObject;
-		boyRigidBody = parent.GetComponent<Rigidbody2D> ();
+		GameObject boy = transform.Find("boy15").gameObject;
+		boyRigidBody = boy.GetComponent<Rigidbody2D> ();
 		
 		GameObject football = transform.Find("football").gameObject;
 		footballRigidBody = football.GetComponent<Rigidbody2D> ();

@@ -11,8 +11,8 @@ public class Boy16 : MonoBehaviour {
 	
 	void Start () {
 		
-		GameObject parent = transform.Find("boy16_hand").gameObject;
-		handRigidBody = parent.GetComponent<Rigidbody2D> ();
+		GameObject hand = transform.Find("boy16_hand").gameObject;
+		handRigidBody = hand.GetComponent<Rigidbody2D> ();
 		
 		GameObject pingpong = transform.Find("boy16_pingpong").gameObject;
 		pingpongRigidBody = pingpong.GetComponent<Rigidbody2D> ();
