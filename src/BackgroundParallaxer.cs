@@ -179,7 +179,7 @@ public class BackgroundParallaxer : MonoBehaviour
         Vector3 tilePosition = this.GetComponent<Transform>().position;
         tilePosition.x = newTilePosX;
 
-        GameObject newTile = (GameObject)Instantiate(tiles[tileNum], tilePosition, Quaternion.identity);
+        GameObject newTile = Instantiate(tiles[tileNum], tilePosition, Quaternion.identity);
         return newTile;
     }
 

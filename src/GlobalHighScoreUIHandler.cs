@@ -16,7 +16,7 @@ public class GlobalHighScoreUIHandler : MonoBehaviour {
 	
 	private void CreateEntry(string rank, string name, string score){
 	
-		GameObject entry = Instantiate(highScoreEntryPrefab) as GameObject;
+		GameObject entry = Instantiate(highScoreEntryPrefab);
 		entry.transform.SetParent(highScorePanelTransform, false);
 		
 		GameObject rankTextObject = entry.GetComponent<Transform>().Find("Rank").gameObject;

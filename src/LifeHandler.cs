@@ -179,7 +179,7 @@ public class LifeHandler : MonoBehaviour
             // push, and the given camera.
             fcCurrent.startPush = new Vector2(0, 0);
             fcCurrent.fixedCamera = fixedCamera;
-            GameObject retryFiggo = Instantiate(figgo, regenPos, Quaternion.identity);
+            Instantiate(figgo, regenPos, Quaternion.identity);
             return true;
         }
 

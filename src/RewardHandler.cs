@@ -56,7 +56,7 @@ public class RewardHandler : MonoBehaviour
 
                 // Placed two units above the baby that completed the count.
                 Vector2 rewardPosition = position + Vector2.up * 2;
-                GameObject rewardChild = Instantiate(rewardPrefab, rewardPosition, Quaternion.identity);
+                Instantiate(rewardPrefab, rewardPosition, Quaternion.identity);
                 Debug.Log("Created reward at pos: " + rewardPosition);
                 if(rewards.Count == 0)
                 {
